@@ -173,7 +173,7 @@ public class gameWin2015 : MonoBehaviour {
 	/// Switches off classic mode and stores the level before the game scene loads.
 	/// </summary>
 	void LoadLevel(int levelNo){
-		MenuManager.classicMode=false;
+		menuPage2015.ClassicMode=false;
 		PlayerPrefs.SetInt("Level",levelNo);
 		Application.LoadLevel("NewGame");
 	}

@@ -226,7 +226,7 @@ public class levelComplete2015 : MonoBehaviour {
 			else
 				level = 10;
 			// Unlike replay, Play keeps the current classic mode setting when choosing the scene.
-			if(MenuManager.classicMode)
+			if(menuPage2015.ClassicMode)
 				Application.LoadLevel("classicmode");
 			else
 				Application.LoadLevel("NewGame");
@@ -266,7 +266,7 @@ public class levelComplete2015 : MonoBehaviour {
 	}
 	
 	void LoadLevel(int levelNo){
-		MenuManager.classicMode=false;
+		menuPage2015.ClassicMode=false;
 		PlayerPrefs.SetInt("Level",levelNo);
 		Application.LoadLevel("NewGame");
 	}

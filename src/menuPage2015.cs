@@ -281,7 +281,7 @@ public class menuPage2015 : MonoBehaviour {
 		if(Btn_Classic.GetScreenRect().Contains(position)){
 			
 			loadingTexture.gameObject.SetActive(true);
-			MenuManager.classicMode=true;
+			menuPage2015.ClassicMode=true;
 			Application.LoadLevel("classicmode");
 		}
 		if(settingsBtn.GetScreenRect().Contains(position)){
@@ -416,7 +416,7 @@ public class menuPage2015 : MonoBehaviour {
 
 	void LoadLevel(int levelNo)
 	{
-		MenuManager.classicMode=false;
+		menuPage2015.ClassicMode=false;
 		PlayerPrefs.SetInt("Level",levelNo);
 
 		Loading_RS.levelName = "NewGame";
