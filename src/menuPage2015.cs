@@ -357,6 +357,7 @@ public class menuPage2015 : MonoBehaviour {
 					LoadLevel(2);
 				}
 				if(i==2&&PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3){
+					loadingTexture.gameObject.SetActive(true);
 					Debug.Log("LevelNumbers -3- Is Pressed");
 					LoadLevel(3);
 				}
