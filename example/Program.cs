@@ -79,6 +79,16 @@ public static class Program {
 		switch (scene) {
 		case "Menu_AS2015": Menu(); break;
 		case "Loading": new GameObject("Loading").AddComponent<Loading_RS>(); break;
+		case "levelComplete2015":
+			Transform root = Panel("levelComplMore", "levelComplMenu", "levelComplReset", "levelComplPlay");
+			Node("scoreTxt", root, 0.4f, 0.47f).gameObject.AddComponent<GUIText>();
+			Node("totalScoreTxt", root, 0.4f, 0.42f).gameObject.AddComponent<GUIText>();
+			Wire(new GameObject("levelComplete2015").AddComponent<levelComplete2015>());
+			break;
+		case "gameWin2015":
+			Panel("levelComplMore", "levelComplMenu");
+			Wire(new GameObject("gameWin2015").AddComponent<gameWin2015>());
+			break;
 		default: Console.WriteLine("No scene " + scene + " here: the gameplay is not in this project"); break;
 		}
 	}
@@ -127,6 +137,22 @@ public static class Program {
 			menu.UnLock_Levels[i] = menu.Select_Levels[i].texture;
 			menu.Lock_Levels[i] = new Texture2D(150, 150) { name = "lock" + (i + 1) };
 		}
+	}
+
+	/// <summary>
+	/// The level-complete and win panels: the root waits under a parent at y -100, so that the code's
+	/// 100.15 and 100.03 end near 0.15 and 0.03; the share buttons wait below the screen.
+	/// </summary>
+	static Transform Panel(params string[] buttons)
+	{
+		Gui("shadow", null, 0, 0, 1280, 800).color.a = 0;
+		Transform root = Node("levelCompleteGameObj", Node("panelHolder", null, 0, -100), 0, 101.434021f);
+		Gui("LevelCompBoard", root, 0.15f, 0.05f, 900, 550);
+		for (int i = 1; i <= 3; i++)
+			Gui("star" + i, root, 0.15f + 0.15f * i, 0.55f, 120, 120);
+		Row(root, 0.15f, buttons);
+		Row(null, -0.2f, "faceBookShare", "facebookMess", "whatsapp", "twitter");
+		return root;
 	}
 
 	static void Row(Transform parent, float y, params string[] buttons)

@@ -118,6 +118,7 @@ public class gameWin2015 : MonoBehaviour {
 		
 		if(levelComplMore.GetScreenRect().Contains(position))
 		{
+			gameConfigs.moreGames();
 			print ("this is levelComplMore button");
 		}
 
