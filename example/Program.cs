@@ -89,6 +89,17 @@ public static class Program {
 			Panel("levelComplMore", "levelComplMenu");
 			Wire(new GameObject("gameWin2015").AddComponent<gameWin2015>());
 			break;
+		case "generateCanonScript":
+			Transform spawner = Node("generateCanonScript", null, 2, 1, -5);
+			spawner.eulerAngles = new Vector3(0, 90, 0);
+			spawner.gameObject.AddComponent<generateCanonScript>();
+			break;
+		case "lcnew":
+			Gui("lcbg", null, 0, 0, 1280, 800);
+			Gui("lcdummy", null, 0.2f, 0.2f, 640, 400);
+			Gui("lcfitted", null, 0.45f, 0.8f, 128, 96).gameObject.AddComponent<guifit>();
+			new GameObject("lcnew").AddComponent<lcnew>();
+			break;
 		default: Console.WriteLine("No scene " + scene + " here: the gameplay is not in this project"); break;
 		}
 	}
