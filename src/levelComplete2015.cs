@@ -211,8 +211,11 @@ public class levelComplete2015 : MonoBehaviour {
 		if(levelComplReset.GetScreenRect().Contains(position))
 		{
 			print ("this is levelComplReset button");
-			// Replay reloads the same level and always leaves classic mode.
-			LoadLevel(PlayerPrefs.GetInt("Level"));
+			// Replay reloads the same level, or classic mode again when that is on.
+			if(menuPage2015.ClassicMode)
+				Application.LoadLevel("classicmode");
+			else
+				LoadLevel(PlayerPrefs.GetInt("Level"));
 				
 		}
 		
@@ -225,7 +228,7 @@ public class levelComplete2015 : MonoBehaviour {
 				PlayerPrefs.SetInt("Level",level+1);
 			else
 				level = 10;
-			// Unlike replay, Play keeps the current classic mode setting when choosing the scene.
+			// Like replay, Play keeps the current classic mode setting when choosing the scene.
 			if(menuPage2015.ClassicMode)
 				Application.LoadLevel("classicmode");
 			else

@@ -42,7 +42,8 @@ public class PanelTests {
 	}
 
 	[Theory]
-	[InlineData("levelComplReset", 4, true, 4, "NewGame")]
+	[InlineData("levelComplReset", 4, false, 4, "NewGame")]
+	[InlineData("levelComplReset", 4, true, 4, "classicmode")]
 	[InlineData("levelComplPlay", 4, false, 5, "NewGame")]
 	[InlineData("levelComplPlay", 10, false, 10, "NewGame")]
 	[InlineData("levelComplPlay", 4, true, 5, "classicmode")]
