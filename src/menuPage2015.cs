@@ -187,14 +187,14 @@ public class menuPage2015 : MonoBehaviour {
 
 	void moveCamToOne()
 	{
-		iTween.MoveTo(mainCam.gameObject,iTween.Hash("x",camFirstPos.transform.position.x,"y",camFirstPos.transform.position.y,"z",camFirstPos.transform.position.z,"time",2f,"delay",0.01,"easytype",iTween.EaseType.linear));
-		iTween.RotateTo(mainCam.gameObject,iTween.Hash("x",0,"y",96,"z",0,"time",1.8f,"delay",0.01,"easytype",iTween.EaseType.linear));
+		iTween.MoveTo(mainCam.gameObject,iTween.Hash("x",camFirstPos.transform.position.x,"y",camFirstPos.transform.position.y,"z",camFirstPos.transform.position.z,"time",2f,"delay",0.01,"easetype",iTween.EaseType.linear));
+		iTween.RotateTo(mainCam.gameObject,iTween.Hash("x",0,"y",96,"z",0,"time",1.8f,"delay",0.01,"easetype",iTween.EaseType.linear));
 	}
 	
 	void moveCamToTwo()
 	{
-		iTween.MoveTo(mainCam.gameObject,iTween.Hash("x",camSecondPos.transform.position.x,"y",camSecondPos.transform.position.y,"z",camSecondPos.transform.position.z,"time",2f,"delay",0.01,"easytype",iTween.EaseType.punch));
-		iTween.RotateTo(mainCam.gameObject,iTween.Hash("x",0,"y",96,"z",0,"time",1.5f,"delay",0.01,"easytype",iTween.EaseType.linear));
+		iTween.MoveTo(mainCam.gameObject,iTween.Hash("x",camSecondPos.transform.position.x,"y",camSecondPos.transform.position.y,"z",camSecondPos.transform.position.z,"time",2f,"delay",0.01,"easetype",iTween.EaseType.punch));
+		iTween.RotateTo(mainCam.gameObject,iTween.Hash("x",0,"y",96,"z",0,"time",1.5f,"delay",0.01,"easetype",iTween.EaseType.linear));
 	}
 
 	 void GuiTextureSizer(GUITexture GUITextureName)
@@ -206,7 +206,7 @@ public class menuPage2015 : MonoBehaviour {
 	{
 		for (int i=0;i<10;i++)
 		{
-			iTween.FadeTo(Select_Levels[i].gameObject,iTween.Hash("alpha",.5,"time",.15,"delay",(i+10)/50,"easetype",iTween.EaseType.linear,"isLocal",true));
+			iTween.FadeTo(Select_Levels[i].gameObject,iTween.Hash("alpha",.5,"time",.15,"delay",(i+10)/50f,"easetype",iTween.EaseType.linear,"isLocal",true));
 		}
 	}
 
@@ -313,7 +313,7 @@ public class menuPage2015 : MonoBehaviour {
 			CheckLevelLocks();
 			Debug.Log("this is settingsMenu button");
 			iTween.MoveTo(settingsGameObj.gameObject,iTween.Hash("y",1.434021f,"time",0.5,"delay",0,"easetype",iTween.EaseType.easeInQuad,"isLocal",true));
-			iTween.MoveTo(heroMenu.gameObject,iTween.Hash("x",heroFirstPos.transform.position.x,"y",heroFirstPos.transform.position.y,"z",heroFirstPos.transform.position.z,"time",1f,"delay",0.4,"easytype",iTween.EaseType.linear));
+			iTween.MoveTo(heroMenu.gameObject,iTween.Hash("x",heroFirstPos.transform.position.x,"y",heroFirstPos.transform.position.y,"z",heroFirstPos.transform.position.z,"time",1f,"delay",0.4,"easetype",iTween.EaseType.linear));
 			moveCamToOne();
 			showMenuBtns();
 		}
@@ -327,7 +327,7 @@ public class menuPage2015 : MonoBehaviour {
 		if(selectLevelMenu.GetScreenRect().Contains(position)){
 			Debug.Log("this is selectLevelMenu button");
 			iTween.MoveTo(selectLevelGameObj.gameObject,iTween.Hash("y",1.434021f,"time",0.15,"delay",0,"easetype",iTween.EaseType.easeInQuad,"isLocal",true));
-			iTween.MoveTo(heroMenu.gameObject,iTween.Hash("x",heroFirstPos.transform.position.x,"y",heroFirstPos.transform.position.y,"z",heroFirstPos.transform.position.z,"time",1f,"delay",0.01,"easytype",iTween.EaseType.linear));
+			iTween.MoveTo(heroMenu.gameObject,iTween.Hash("x",heroFirstPos.transform.position.x,"y",heroFirstPos.transform.position.y,"z",heroFirstPos.transform.position.z,"time",1f,"delay",0.01,"easetype",iTween.EaseType.linear));
 			moveCamToOne();
 			showMenuBtns();
 			for (int i=0;i<10;i++)
@@ -338,7 +338,7 @@ public class menuPage2015 : MonoBehaviour {
 		if(storeMenu.GetScreenRect().Contains(position)){
 			Debug.Log("this is storeMenu button");
 			iTween.MoveTo(StoreGameObject.gameObject,iTween.Hash("y",1.434021f,"time",0.15,"delay",0,"easetype",iTween.EaseType.easeInQuad,"isLocal",true));
-			iTween.MoveTo(heroMenu.gameObject,iTween.Hash("x",heroFirstPos.transform.position.x,"y",heroFirstPos.transform.position.y,"z",heroFirstPos.transform.position.z,"time",1f,"delay",0.01,"easytype",iTween.EaseType.linear));
+			iTween.MoveTo(heroMenu.gameObject,iTween.Hash("x",heroFirstPos.transform.position.x,"y",heroFirstPos.transform.position.y,"z",heroFirstPos.transform.position.z,"time",1f,"delay",0.01,"easetype",iTween.EaseType.linear));
 			moveCamToOne();
 			showMenuBtns();
 		}
