@@ -27,7 +27,7 @@ public class generateCanonScript : MonoBehaviour {
 	GameObject generateCanon()
 	{
 		// The prefab must sit at targetarrow inside a Resources folder.
-		GameObject Canon =Instantiate(Resources.Load("targetarrow")) as GameObject;;
+		GameObject Canon =Instantiate(Resources.Load("targetarrow")) as GameObject;
 		Canon.transform.position=transform.position;
 		Canon.transform.rotation = transform.rotation;
 		Destroy(Canon,3.3f);
